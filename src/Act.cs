@@ -15,7 +15,6 @@ public class Act  {
     public void BeginPlay()
     {
         vp_Timer.In(m_delayTime, Play, m_timer);
-        Play();
     }
     /// <summary>
     /// Clears both flags so that Finish and Release can run again.

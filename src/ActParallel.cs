@@ -21,6 +21,7 @@ public class ActParallel : ActList
             Debug.LogError("该行为没有子行为节点");
         }
         base.Play();
+        m_finishChildAct.Clear();
         for (int i = 0; i < m_childAct.Count; i++)
         {
             if (m_childAct[i] == null)

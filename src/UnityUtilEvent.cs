@@ -20,3 +20,7 @@ public class FloatEvent : UnityEvent<float>
 public class IntEvent : UnityEvent<int>
 {
 }
+[Serializable]
+public class TransformEvent : UnityEvent<Transform>
+{
+}
