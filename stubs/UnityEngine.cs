@@ -272,7 +272,7 @@ namespace UnityEngine
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Quaternion rotation;
 
-        public Transform parent { get { return m_parent; } set { SetParent(value); } }
+        public Transform parent { get { return m_parent; } }
 
         /// <summary>A child's position is its parent's plus its local one.</summary>
         public Vector3 position
@@ -328,7 +328,6 @@ namespace UnityEngine
             {
                 s_destroys.Remove(due);
                 if (due.Key is GameObject go) go.DestroyNow();
-                else if (due.Key is Component c) c.gameObject.m_components.Remove(c);
                 due.Key.m_destroyed = true;
             }
             Input.keysDown.Clear();
