@@ -14,6 +14,10 @@ public class Act  {
     private vp_Timer.Handle m_timer = new vp_Timer.Handle();
     public void BeginPlay()
     {
+        if (m_timer == null)
+        {
+            m_timer = new vp_Timer.Handle();
+        }
         vp_Timer.In(m_delayTime, Play, m_timer);
     }
     /// <summary>
@@ -60,6 +64,10 @@ public class Act  {
         }
         m_release = true;
         m_finishCallBack = null;
+        if (m_timer != null)
+        {
+            m_timer.Cancel();
+        }
         m_timer = null;
         m_delayTime = 0;
     }

@@ -15,10 +15,10 @@ public class ActSerial : ActList {
         }
 
         m_curIndex = 0;
-        PlayNextAct();
-
         base.Play();
         m_playing = true;
+
+        PlayNextAct();
     }
     public override void Stop()
     { 

@@ -15,8 +15,7 @@ public class EventMoveToGameObject : MonoBehaviour {
 			// The current unit overrides any assigned moveToObj.
 			moveToObj = GameCtrl.Instance.curUnit.gameObject;
 		}
-		// The target localPosition is used even when the two objects have different parents.
-		tw = targetObj.transform.DOLocalMove(moveToObj.transform.localPosition+offset,duringTime);
+		tw = targetObj.transform.DOMove(moveToObj.transform.position+offset,duringTime);
 	}
 
 	public void Stop()

@@ -121,12 +121,6 @@ namespace DG.Tweening
             return new Tweener(target, duration, t => target.rotation = Quaternion.Euler(start + turn * t));
         }
 
-        /// <summary>The stand-in keeps one rotation a transform, so the local one is the same.</summary>
-        public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration)
-        {
-            return target.DORotate(endValue, duration);
-        }
-
         private static float Shortest(float angle)
         {
             angle %= 360f;

@@ -57,18 +57,33 @@ public class ActTests : SceneTest
     }
 
     [Fact]
+    public void EmptySerialFinishesOnEachPlayAndStopsPlaying()
+    {
+        ActSerial serial = new ActSerial();
+        int finished = 0;
+        serial.SetFinishCallBack(act => finished++);
+        serial.Play();
+        serial.Play();
+        Assert.Equal(2, finished);
+        Assert.False(serial.m_playing);
+    }
+
+    [Fact]
     public void SerialStopCancelsTheRestAndReleaseClears()
     {
         StepAct a = new StepAct(), b = new StepAct();
         b.SetDely(1f);
         ActSerial serial = new ActSerial();
         serial.AddChildAct(new List<Act> { a, b });
-        serial.Play();
-        Host.Frame();
-        serial.Stop();
-        Host.Run(2f);
-        Assert.Single(a.plays);
-        Assert.Empty(b.plays);
+        for (int round = 1; round <= 2; round++)
+        {
+            serial.Play();
+            Host.Frame();
+            serial.Stop();
+            Host.Run(2f);
+            Assert.Equal(round, a.plays.Count);
+            Assert.Empty(b.plays);
+        }
         serial.Release();
         Assert.Empty(serial.m_childAct);
     }

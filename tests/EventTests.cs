@@ -48,6 +48,9 @@ public class EventTests : SceneTest
         toUnit.moveToUnit = true;
         toUnit.offset = new Vector3(0, 1, 0);
         toObj.targetObj = new GameObject("Crate");
+        Transform shelf = new GameObject("Shelf").transform;
+        shelf.position = new Vector3(1, 1, 0);
+        toObj.targetObj.transform.SetParent(shelf);
         toObj.moveToObj = level.target.gameObject;
         toUnit.duringTime = toObj.duringTime = 1f;
         toUnit.Play();
