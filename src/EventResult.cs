@@ -7,7 +7,7 @@ public class EventResult : MonoBehaviour {
 	private Transform unitTsf;
 	private Vector3 jump = new Vector3(0,2,0);
 	private Vector3 down =new Vector3(0.25f,0.1f,0);
-	private float jiumpTime = 0.2f;
+	private float jumpTime = 0.2f;
 	private float downTime = 0.1f;
 	private float rotTime = 0.5f;
 	public void Result(bool result)
@@ -60,20 +60,18 @@ public class EventResult : MonoBehaviour {
         Init();
         // Jumps to 2 units above the target with a jump power of 1 and a single jump lasting 0.2
         // seconds.
-        var tse = unitTsf.DOJump(targetPos + jump, 1f, 1, jiumpTime);
-        tse.OnComplete(Rot);
+        unitTsf.DOJump(targetPos + jump, 1f, 1, jumpTime).OnComplete(Rot);
 	}
 	private void  Rot()
 	{
         // Spins twice, 720 degrees over 0.5 seconds; FastBeyond360 keeps the full rotation instead
         // of taking the shortest path.
-        var tse = unitTsf.DORotate(new Vector3(0, 0, 720), rotTime,RotateMode.FastBeyond360);
-        tse.OnComplete(Down);
+        unitTsf.DORotate(new Vector3(0, 0, 720), rotTime,RotateMode.FastBeyond360).OnComplete(Down);
 	}
 	private void  Down()
 	{
 		// GameOver is called at the start of the drop rather than after it finishes.
-		var tw = unitTsf.DOMove(targetPos+down,downTime);
+		unitTsf.DOMove(targetPos+down,downTime);
 		GameCtrl.Instance.GameOver(true);
 	}
 }

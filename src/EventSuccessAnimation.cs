@@ -5,7 +5,7 @@ public class EventSuccessAnimation : MonoBehaviour {
 	private Vector3 targetPos;
 	private Transform unitTsf;
 	private Vector3 jump = new Vector3(0,1,0);
-	private float jiumpTime = 0.2f;
+	private float jumpTime = 0.2f;
 	private float downTime = 1f;
 	private float rotTime = 0.3f;
 	private void Init()
@@ -17,19 +17,17 @@ public class EventSuccessAnimation : MonoBehaviour {
 	public void  Jump()
 	{
 		Init();
-		var tse = unitTsf.DOJump(targetPos + jump, 1f, 1, jiumpTime);
-		tse.OnComplete(Rot);
+		unitTsf.DOJump(targetPos + jump, 1f, 1, jumpTime).OnComplete(Rot);
 	}
 	
 	private void  Rot()
 	{
 		// Spins 360 degrees once in 0.3 seconds, then drops over 1 second.
-		var tse = unitTsf.DORotate(new Vector3(0, 0, 360), rotTime, RotateMode.FastBeyond360);
-		tse.OnComplete(Down);
+		unitTsf.DORotate(new Vector3(0, 0, 360), rotTime, RotateMode.FastBeyond360).OnComplete(Down);
 	}
 	
 	private void  Down()
 	{
-		var tw = unitTsf.DOMove(targetPos,downTime);
+		unitTsf.DOMove(targetPos,downTime);
 	}
 }
