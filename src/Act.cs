@@ -79,8 +79,8 @@ public class Act  {
     {
         m_finishCallBack = callBack;
     }
-    public void SetDely(float delyTime)
+    public void SetDelay(float delayTime)
     {
-        m_delayTime = delyTime;
+        m_delayTime = delayTime;
     }
 }

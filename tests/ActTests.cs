@@ -21,7 +21,7 @@ public class ActTests : SceneTest
     public void SerialChainPlaysEachChildOnceAfterItsDelayWhenTheOneBeforeFinishes()
     {
         StepAct a = new StepAct(), b = new StepAct { autoFinish = false }, c = new StepAct();
-        b.SetDely(1f);
+        b.SetDelay(1f);
         ActSerial serial = new ActSerial();
         serial.AddChildAct(new List<Act> { a, b, c });
         int finished = 0;
@@ -72,7 +72,7 @@ public class ActTests : SceneTest
     public void SerialStopCancelsTheRestAndReleaseClears()
     {
         StepAct a = new StepAct(), b = new StepAct();
-        b.SetDely(1f);
+        b.SetDelay(1f);
         ActSerial serial = new ActSerial();
         serial.AddChildAct(new List<Act> { a, b });
         for (int round = 1; round <= 2; round++)
@@ -92,7 +92,7 @@ public class ActTests : SceneTest
     public void ParallelListFinishesOnceEveryChildHasFinishedAlsoOnASecondPlay()
     {
         StepAct a = new StepAct(), b = new StepAct { autoFinish = false };
-        b.SetDely(0.5f);
+        b.SetDelay(0.5f);
         ActParallel parallel = new ActParallel();
         parallel.AddChildAct(new List<Act> { a, b });
         int finished = 0;
