@@ -6,7 +6,7 @@ using System.Collections.Generic;
 internal class EventManager : Singleton<EventManager>
 {
     public delegate void EventHandler(object sender, Event e);
-    readonly Dictionary<string, EventHandler> m_dicHandlerDic = new Dictionary<string, EventHandler>();
+    readonly Dictionary<string, EventHandler> m_handlerDic = new Dictionary<string, EventHandler>();
 
     public bool Init()
     {
@@ -15,25 +15,25 @@ internal class EventManager : Singleton<EventManager>
 
     public void Register(string type, EventHandler handler)
     {
-        if (!m_dicHandlerDic.ContainsKey(type))
+        if (!m_handlerDic.ContainsKey(type))
         {
-            m_dicHandlerDic.Add(type, handler);
+            m_handlerDic.Add(type, handler);
         }
         else
         {
             // Registering the same handler twice makes it run twice per push.
-            m_dicHandlerDic[type] += handler;
+            m_handlerDic[type] += handler;
         }
     }
 
     public void UnRegister(string type, EventHandler handler)
     {
-        if (!m_dicHandlerDic.ContainsKey(type))
+        if (!m_handlerDic.ContainsKey(type))
         {
             return;
         }
         // Removing the last handler leaves a null entry under the key, which PushEvent skips.
-        m_dicHandlerDic[type] -= handler;
+        m_handlerDic[type] -= handler;
     }
 
     /// <summary>
@@ -46,9 +46,9 @@ internal class EventManager : Singleton<EventManager>
         evt.obj = obj;
         evt.eventArgs = new MEventArgs() { args = args };
 
-        if (m_dicHandlerDic.ContainsKey(type))
+        if (m_handlerDic.ContainsKey(type))
         {
-            EventHandler handler = m_dicHandlerDic[type];
+            EventHandler handler = m_handlerDic[type];
             if (handler != null)
             {
                 // Handlers run in registration order on the caller's thread.
@@ -58,7 +58,7 @@ internal class EventManager : Singleton<EventManager>
     }
     public void Release()
     {
-        m_dicHandlerDic.Clear();
+        m_handlerDic.Clear();
     }
 
 }
