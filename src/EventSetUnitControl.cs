@@ -2,7 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 
 public class EventSetUnitControl : MonoBehaviour {
-	private BaseMovement movent;
+	private BaseMovement movement;
 	private UnitAnimation animation;
 	public bool mEnable = true;
 	public void Start()
@@ -14,18 +14,18 @@ public class EventSetUnitControl : MonoBehaviour {
 	/// <summary>
 	/// Cached after the first lookup, so a later change of curUnit is not picked up.
 	/// </summary>
-	public BaseMovement Movent
+	public BaseMovement Movement
 	{
 		get
 		{
-			if(null==movent)
+			if(null==movement)
 			{
-				movent = GameCtrl.Instance.curUnit.GetComponent<BaseMovement>();
+				movement = GameCtrl.Instance.curUnit.GetComponent<BaseMovement>();
 			}
-			return movent;
+			return movement;
 		}
 	}
-	public UnitAnimation Animation2
+	public UnitAnimation UnitAnimation
 	{
 		get
 		{
@@ -40,12 +40,12 @@ public class EventSetUnitControl : MonoBehaviour {
 	public void DisableMovement()
 	{
 		// Throws if the current unit has no BaseMovement.
-		Movent.enabled = false;
+		Movement.enabled = false;
 	}
 	
 	public void EnableMovment()
 	{
-		Movent.enabled = true;
+		Movement.enabled = true;
 	}
 
 	public void Movment(bool enable)
@@ -63,17 +63,17 @@ public class EventSetUnitControl : MonoBehaviour {
 	public void EnableAnimation()
 	{
 		// A unit without a UnitAnimation is skipped silently.
-		if(null!=Animation2)
+		if(null!=UnitAnimation)
 		{
-			Animation2.enabled =true;
+			UnitAnimation.enabled =true;
 		}
 	}
 	
 	public void DisableAnimation()
 	{
-		if(null!=Animation2)
+		if(null!=UnitAnimation)
 		{
-			Animation2.enabled =false;
+			UnitAnimation.enabled =false;
 		}
 	}	
 
