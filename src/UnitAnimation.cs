@@ -46,14 +46,14 @@ public class UnitAnimation : MonoBehaviour
         // direction.
         Ani.SetBool(m_JumpingKey, !Movement.IsGrounded && Mathf.Abs(Movement.SpeedY) > 0.1f);
 
-        Ani.SetBool(m_GameOverKey, Singleton<GameCtrl>.Instance.gameState == EGameState.GameOver);
+        Ani.SetBool(m_GameOverKey, GameCtrl.Instance.gameState == EGameState.GameOver);
 
         Ani.SetFloat(m_SpeedYKey, Movement.SpeedY);
 
         if (!Movement.isNpc)
         {
             // Only non-NPC units show the result pose, with AttackID 1 when GameResult is true.
-            Ani.SetFloat(m_AttackingKey, Singleton<GameCtrl>.Instance.GameResult == true ? 1 : 0);
+            Ani.SetFloat(m_AttackingKey, GameCtrl.Instance.GameResult ? 1 : 0);
         }
     }
 

@@ -26,6 +26,6 @@ public class UnitAudioCtrl : MonoBehaviour {
         {
             return;
         }
-        unitAudioObj.SetActive(Singleton<SoundManager>.Instance.SoundOpen);
+        unitAudioObj.SetActive(SoundManager.Instance.SoundOpen);
     }
 }

@@ -7,6 +7,6 @@ public class UnitHat : MonoBehaviour {
     /// </summary>
     public void UpdateHatSprite()
     {
-        hatSpriteRenderer.sprite = Singleton<GameCtrl>.Instance.GetCurHatSprite();
+        hatSpriteRenderer.sprite = GameCtrl.Instance.GetCurHatSprite();
     }
 }
